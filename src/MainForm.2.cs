@@ -5,6 +5,8 @@ using System.Xml.Serialization;
 using CustomControl.Windows.Forms;
 using EcrDataCtrl;
 using EcrDataCtrl.Format;
+using TableData = EcrDataCtrl.Format.TableData;
+using TableDataEnum = EcrDataCtrl.Format.TableDataEnum;
 
 namespace PC_Link
 {

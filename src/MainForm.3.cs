@@ -605,9 +605,7 @@ namespace PC_Link
             if (m_file_LOGOTEXT != null)
             {
                 var err = EcrDataCtrl.EcrDataCtrl.saveXmlFile(m_file_LOGOTEXT, _ecrSettingData.DataFolder + L_LogoText_FileName);
-                // Only an error whose source is SYSTEM counts as a successful save here. Any other
-                // source throws.
-                if (EcrError.ErrorSource.SYSTEM != err.errSource)
+                if (EcrError.ErrorSource.NO_ERROR != err.errSource)
                 {
                     throw new ApplicationException(err.errStringForDeveloper);
                 }
@@ -826,7 +824,7 @@ namespace PC_Link
             if (m_file_CLERK != null)
             {
                 var err = EcrDataCtrl.EcrDataCtrl.saveXmlFile2(m_file_CLERK, _ecrSettingData.DataFolder + L_Clerk_FileName);
-                if (EcrError.ErrorSource.SYSTEM != err.errSource)
+                if (EcrError.ErrorSource.NO_ERROR != err.errSource)
                 {
                     throw new ApplicationException(err.errStringForDeveloper);
                 }

@@ -674,7 +674,7 @@ namespace PC_Link
                 m_ecrDataCtrl.ecrFileDownload(m_file_PLUEAN, Env.GetTempFolder(), out ecrError);
                 if (!ecrError.isSuccess())
                 {
-                    this.EcrCommunicationErrorProc(ecrError);
+                    EcrCommunicationErrorProc(ecrError);
                 }
             }
             catch (Exception)
@@ -693,7 +693,7 @@ namespace PC_Link
                 file = m_ecrDataCtrl.ecrFileUpload(0x11, formatList, Env.GetTempFolder(), out ecrError);
                 if (!ecrError.isSuccess())
                 {
-                    this.EcrCommunicationErrorProc(ecrError);
+                    EcrCommunicationErrorProc(ecrError);
                     return;
                 }
             }

@@ -6,23 +6,8 @@ using System.Windows.Forms;
 using EcrDataCtrl;
 using PC_Link.Properties;
 
-using SALES_F = EcrDataCtrl.Format.SALES_F;
-using CONS_F = EcrDataCtrl.Format.CONS_F;
-using DEPT_F = EcrDataCtrl.Format.DEPT_F;
-using ITEM_F = EcrDataCtrl.Format.ITEM_F;
-using CLERK_F = EcrDataCtrl.Format.CLERK_F;
-using DEPT_T = EcrDataCtrl.Format.DEPT_T;
-using PLU_T = EcrDataCtrl.Format.PLU_T;
-using CLERK_T = EcrDataCtrl.Format.CLERK_T;
-using PLUEAN_F = EcrDataCtrl.Format.PLUEAN_F;
-using TM_LOG_F = EcrDataCtrl.Format.TM_LOG_F;
-using TM_LOG_T = EcrDataCtrl.Format.TM_LOG_T;
-using TM_LOG1_T = EcrDataCtrl.Format.TM_LOG1_T;
-using TAX_T = EcrDataCtrl.Format.TAX_T;
-using TAX_F = EcrDataCtrl.Format.TAX_F;
 using FILE = EcrDataCtrl.Format.FILE;
 using TABLE = EcrDataCtrl.Format.TABLE;
-using PC_Link.Accessibility;
 
 namespace PC_Link
 {
@@ -956,6 +941,30 @@ namespace PC_Link
 		/// <param name="e">event handler</param>
 		private void menu_Receive_Click(object sender, EventArgs e)
 		{
+			if (this.IsInputError() == true)
+			{
+				return;
+			}
+			switch (this._nCurrentTabPageIndex)
+			{
+			case 0:
+				this.DeptImprotBtn_Click(sender, e);
+				break;
+			case 1:
+				this.PluEanReceiveBtn_Click(sender, e);
+				break;
+			case 2:
+				this.ClerkReceiveBtn_Click(sender, e);
+				break;
+			case 3:
+				this.LogoTextReceiveBtn_Click(sender, e);
+				break;
+			case 5:
+				this.TaxReceiveBtn_Click(sender, e);
+				break;
+			default:
+				break;
+			}
 		}
 
 		/// <summary>
@@ -965,6 +974,27 @@ namespace PC_Link
 		/// <param name="e">event handler</param>
 		private void menu_SelectAndSend_Click(object sender, EventArgs e)
 		{
+			if (this.IsInputError() == true)
+			{
+				return;
+			}
+			this.updateTabData();
+			FILE file = (this._nCurrentTabPageIndex == 0) ? this.m_file_DEPT : this.m_file_PLUEAN;
+			// An empty list leaves its file null, and then there is nothing to choose from.
+			if (this._nCurrentTabPageIndex > 1 || file == null)
+			{
+				return;
+			}
+			SendSelectForm sendForm = new SendSelectForm(ref this.m_ecrDataCtrl);
+			if (this._nCurrentTabPageIndex == 0)
+			{
+				sendForm.SetDeptData(ref file, ref this._ecrSettingData);
+			}
+			else
+			{
+				sendForm.SetPluData(ref file, ref this._ecrSettingData);
+			}
+			sendForm.ShowDialog();
 		}
 
 		/// <summary>

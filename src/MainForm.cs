@@ -599,7 +599,7 @@ namespace PC_Link
             {
                 try
                 {
-                    m_table_TAX = EcrDataCtrl.EcrDataCtrl.createEcrTable(EcrDataCtrl.EcrDataCtrl.TableID.TAX);
+                    m_table_TAX = EcrDataCtrl.EcrDataCtrl.createEcrTable((byte)EcrTable.TAX);
 
                     if (null == m_table_TAX)
                     {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EcrDataCtrl;
 using EcrDataCtrl.Format;
+using FileDataEnum = EcrDataCtrl.Format.FileDataEnum;
 using EcrDataCtrl.Format.FileData;
 
 namespace PC_Link
@@ -66,7 +67,7 @@ namespace PC_Link
             if (m_file_DEPT != null)
             {
                 EcrError error = EcrDataCtrl.EcrDataCtrl.saveXmlFile2(m_file_DEPT, _ecrSettingData.DataFolder + L_Dept_FileName);
-                if (EcrError.ErrorSource.EXCEPTION != error.errSource)
+                if (EcrError.ErrorSource.NO_ERROR != error.errSource)
                 {
                     throw new System.ApplicationException(error.errStringForDeveloper);
                 }
@@ -832,7 +833,7 @@ namespace PC_Link
                 m_ecrDataCtrl.ecrFileDownload(m_file_DEPT, Env.GetTempFolder(), out error);
                 if (!error.isSuccess())
                 {
-                    this.EcrCommunicationErrorProc(error);
+                    EcrCommunicationErrorProc(error);
                     return;
                 }
             }
@@ -860,7 +861,7 @@ namespace PC_Link
                     (byte)1, ecrids, Env.GetTempFolder(), out error);
                 if (!error.isSuccess())
                 {
-                    this.EcrCommunicationErrorProc(error);
+                    EcrCommunicationErrorProc(error);
                     return;
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using EcrDataCtrl;
 using EcrDataCtrl.Format;
+using FileDataEnum = EcrDataCtrl.Format.FileDataEnum;
 using EcrDataCtrl.Format.FileData;
 
 namespace PC_Link
@@ -73,7 +74,7 @@ namespace PC_Link
             if (m_file_PLUEAN != null)
             {
                 EcrError error = EcrDataCtrl.EcrDataCtrl.saveXmlFile2(m_file_PLUEAN, _ecrSettingData.DataFolder + L_PluEan_FileName);
-                if (EcrError.ErrorSource.EXCEPTION != error.errSource)
+                if (EcrError.ErrorSource.NO_ERROR != error.errSource)
                 {
                     throw new System.ApplicationException(error.errStringForDeveloper);
                 }

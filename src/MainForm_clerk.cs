@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using EcrDataCtrl;
 using EcrDataCtrl.Format;
+using FileData = EcrDataCtrl.Format.FileData;
+using FileDataEnum = EcrDataCtrl.Format.FileDataEnum;
 using PC_Link.Properties;
 
 namespace PC_Link
