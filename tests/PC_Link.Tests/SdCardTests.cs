@@ -8,18 +8,14 @@ namespace PC_Link.Tests
 {
     public class SdCardTests
     {
-        /// <summary>
-        /// Answers SDCardIOForm: picks drive E and the folder, then presses the button once the
-        /// answering timer tick is over (Mono fires no timer tick inside another, so the
-        /// confirmation box the button opens could not be answered from within it).
-        /// </summary>
+        /// <summary>Answers SDCardIOForm: picks drive E and the folder, then presses the button.</summary>
         internal static Action<Form> Pick(string folder, string button)
         {
             return f =>
             {
                 App.Get<ListBox>(f, "DriveList").SelectedItem = "E";
                 App.Get<ListBox>(f, "FolderList").SelectedItem = folder;
-                f.BeginInvoke(new Action(App.Get<Button>(f, button).PerformClick));
+                App.Get<Button>(f, button).PerformClick();
             };
         }
 
@@ -65,11 +61,8 @@ namespace PC_Link.Tests
                 app.Answer(() => app.Click("menu_ExportImport_Click"), f =>
                 {
                     App.Get<ListBox>(f, "DriveList").SelectedItem = "E";
-                    f.BeginInvoke(new Action(() =>
-                    {
-                        App.Get<Button>(f, "NewFolderBtn").PerformClick();
-                        Pick("ALL", "ExportBtn")(f);
-                    }));
+                    App.Get<Button>(f, "NewFolderBtn").PerformClick();
+                    Pick("ALL", "ExportBtn")(f);
                 }, App.Fill("FolderNameEdit", "ALL"), App.Press(DialogResult.Yes));
                 Assert.Equal(new[] { "DEPT.xml", "LOGOTEXT.xml", "TAX.xml" }, Files(app, "ALL"));
 

@@ -69,7 +69,7 @@ namespace PC_Link.Tests
             using (App app = TableTax("0.5", "0"))
             {
                 DataGridView grid = Amounts(app, "1", "3", "5", "7");
-                Adjust(app, "already complete");
+                Adjust(app, "after the first full cycle were cleared");
                 Assert.Equal(new[] { "0.01 1.00", "0.02 3.00", " " }, Rows(grid, 3));
                 Assert.Equal("2.00", app.Get<TextBox>("TaxCycleEdit").Text);
 
