@@ -895,7 +895,6 @@ namespace PC_Link
             {
                 ClerkCodeSetBtn.Text = "";
                 ClerkList.Items[0].Selected = true;
-                ClerkAutoKeyEnableChkBox.Checked = true;
             }
             else
             {

@@ -31,6 +31,8 @@ namespace PC_Link.Tests
                 ((R_ClerkPreset_2)file.Block[0].Record[i]).clerk_code.Value = codes[i];
                 ((R_ClerkPreset_2)file.Block[0].Record[i]).clerk_text.name.Value = "C" + codes[i];
             }
+            // The first clerk has its auto key off (the box unticked).
+            ((R_ClerkPreset_2)file.Block[0].Record[0]).preset.program.auto_key.Value = State.ON;
             return file;
         }
 
@@ -46,11 +48,12 @@ namespace PC_Link.Tests
             {
                 Button code = app.Get<Button>("ClerkCodeSetBtn");
                 Assert.Equal("02", code.Text);
+                Assert.False(app.Get<CheckBox>("ClerkAutoKeyEnableChkBox").Checked);
                 app.Get<TextBox>("ClerkTextEdit").Text = "ANN";
                 app.Get<TextBox>("ClerkPassCodeEdit").Text = "1234";
-                app.Get<CheckBox>("ClerkAutoKeyEnableChkBox").Checked = false;
                 app.Click("ClerkCodeNextBtn_Click");
                 Assert.Equal("09", code.Text);
+                Assert.True(app.Get<CheckBox>("ClerkAutoKeyEnableChkBox").Checked);
                 R_ClerkPreset_2 first = (R_ClerkPreset_2)app.Get<FILE>("m_file_CLERK").Block[0].Record[0];
                 Assert.Equal("ANN", first.clerk_text.name.Value);
                 Assert.Equal(1234, first.preset.secret_code.Value);
@@ -100,8 +103,8 @@ namespace PC_Link.Tests
             using (App app = Start(2, 9))
             {
                 app.Answer(() => app.Click("ctxmenu_ClerkNewRecord_Click"),
-                    DeptTests.Type("26"), App.Press(DialogResult.OK),
-                    DeptTests.Type("9"), App.Press(DialogResult.OK),
+                    App.Fill("CodeEdit", "26"), App.Press(DialogResult.OK),
+                    App.Fill("CodeEdit", "9"), App.Press(DialogResult.OK),
                     App.Press(DialogResult.Cancel));
                 Assert.Contains("1 to 25", app.Messages[0]);
                 Assert.Contains("already registered", app.Messages[1]);

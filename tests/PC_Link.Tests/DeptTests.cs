@@ -34,19 +34,6 @@ namespace PC_Link.Tests
             return file;
         }
 
-        // Types a code and clicks OK as a user does (focus goes into the box, then to OK), after the
-        // answer has returned, so that a message box the dialog then opens can be answered too.
-        internal static Action<Form> Type(string code)
-        {
-            return f => f.BeginInvoke((Action)(() =>
-            {
-                App.Get<Control>(f, "CodeEdit").Focus();
-                App.Get<Control>(f, "CodeEdit").Text = code;
-                App.Get<Button>(f, "OKBtn").Focus();
-                App.Get<Button>(f, "OKBtn").PerformClick();
-            }));
-        }
-
         // The texts of a list's rows, its columns joined by spaces.
         internal static string[] Rows(App app, string list = "DeptList")
         {
@@ -137,8 +124,8 @@ namespace PC_Link.Tests
             using (App app = Start(3, 7))
             {
                 app.Answer(() => app.Click("ctxmenu_DeptNewRecord_Click"),
-                    Type("7"), App.Press(DialogResult.OK),
-                    Type("0"), App.Press(DialogResult.OK),
+                    App.Fill("CodeEdit", "7"), App.Press(DialogResult.OK),
+                    App.Fill("CodeEdit", "0"), App.Press(DialogResult.OK),
                     App.Press(DialogResult.Cancel));
                 Assert.Contains("already registered", app.Messages[0]);
                 Assert.Contains("1 to 99", app.Messages[1]);

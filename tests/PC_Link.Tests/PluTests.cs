@@ -88,8 +88,8 @@ namespace PC_Link.Tests
             using (App app = Start(42, 500))
             {
                 app.Answer(() => app.Click("ctxmenu_PluEanNewRecord_Click"),
-                    DeptTests.Type("100000"), App.Press(DialogResult.OK),
-                    DeptTests.Type("500"), App.Press(DialogResult.OK),
+                    App.Fill("CodeEdit", "100000"), App.Press(DialogResult.OK),
+                    App.Fill("CodeEdit", "500"), App.Press(DialogResult.OK),
                     App.Press(DialogResult.Cancel));
                 Assert.Contains("1 to 99999", app.Messages[0]);
                 Assert.Contains("already registered", app.Messages[1]);
