@@ -39,14 +39,17 @@ namespace PC_Link.Tests
         {
             using (App app = new App())
             {
+                app.Answer(() => app.Click("ctxmenu_PluEanNewRecord_Click"), App.Fill("CodeEdit", "12"));
+                app.Answer(() => app.Click("ctxmenu_ClerkNewRecord_Click"), App.Fill("CodeEdit", "3"));
                 app.Answer(() => app.Click("ctxmenu_DeptNewRecord_Click"), App.Fill("CodeEdit", "5"));
                 app.Get<TextBox>("DeptTextEdit").Text = "APPLES";
                 app.Form.Left = 40;
                 app.Form.Top = 30;
-                app.Click("menu_Exit_Click");
+                // No window opens: a failed save would ask whether to close anyway.
+                app.Answer(() => app.Click("menu_Exit_Click"));
 
                 Assert.True(app.Form.IsDisposed);
-                foreach (string name in new[] { "DEPT.xml", "LOGOTEXT.xml", "TAX.xml" })
+                foreach (string name in new[] { "DEPT.xml", "PLU.xml", "CLERK.xml", "LOGOTEXT.xml", "TAX.xml" })
                 {
                     Assert.True(File.Exists(Path.Combine(app.Data, name)), name);
                 }
