@@ -26,6 +26,14 @@ namespace PC_Link
             {
                 Env.CreateUserFolder(Env.GetDefaultUserFolder());
             }
+            initCommunication();
+        }
+
+        /// <summary>
+        /// Hands the current COM port, baud rate, duplex and terminal number to the register link.
+        /// </summary>
+        private void initCommunication()
+        {
             CommunicationRs232 rs232 = new CommunicationRs232();
             rs232.portNo = _ecrSettingData.Data.ComPort;
             rs232.baudrate = (CommunicationRs232.Baudrate)Enum.Parse(typeof(CommunicationRs232.Baudrate), _ecrSettingData.Data.BaudRate.ToString());

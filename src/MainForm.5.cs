@@ -916,6 +916,7 @@ namespace PC_Link
                 // error while loading returns early and keeps the old settings object.
                 this._ecrSettingData = settingForm._editSettingData;
                 this._ecrSettingData.Save();
+                this.initCommunication();
 			}
 		}
 

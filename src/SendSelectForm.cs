@@ -199,6 +199,8 @@ namespace PC_Link
                                 ((EcrDataCtrl.Format.FileData.R_Depatment_2)orgRec).price.price.Value;
 
                             // preset
+                            ((EcrDataCtrl.Format.FileData.R_Depatment_2)sendFile.Block[0].Record[idx]).preset.program_tax.sign.Value =
+                                ((EcrDataCtrl.Format.FileData.R_Depatment_2)orgRec).preset.program_tax.sign.Value;
                             ((EcrDataCtrl.Format.FileData.R_Depatment_2)sendFile.Block[0].Record[idx]).preset.program_tax.taxable1.Value =
                                 ((EcrDataCtrl.Format.FileData.R_Depatment_2)orgRec).preset.program_tax.taxable1.Value;
                             ((EcrDataCtrl.Format.FileData.R_Depatment_2)sendFile.Block[0].Record[idx]).preset.program_tax.taxable2.Value =

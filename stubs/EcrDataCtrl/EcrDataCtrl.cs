@@ -203,7 +203,9 @@ namespace EcrDataCtrl
             {
                 if (folder == null) return null;
                 string path = Path.Combine(folder, "FILE" + fileNo + ".xml");
-                return File.Exists(path) ? XmlForm.Load<FILE>(path) : createEcrFile(fileNo, 1, 0, formats);
+                if (File.Exists(path)) return XmlForm.Load<FILE>(path);
+                err = EcrError.Make(EcrError.ErrorSource.ERRSRC_REGISTER, 2, "The register holds no file " + fileNo + ".");
+                return null;
             }
             catch (Exception e)
             {

@@ -30,6 +30,15 @@ namespace PC_Link.Tests
                 app.Click("LogoTextReceiveBtn_Click");
                 Assert.Equal("SHOP", box.Lines[0]);
                 Assert.Equal(6, box.Lines.Length);
+
+                // A register that holds no logo text answers with an error; the tab and its file stay.
+                File.Delete(Path.Combine(app.Register, "COM1", "FILE161.xml"));
+                string saved = File.ReadAllText(Path.Combine(app.Data, "LOGOTEXT.xml"));
+                box.Text = "OTHER";
+                app.Answer(() => app.Click("LogoTextReceiveBtn_Click"), App.Press(DialogResult.OK));
+                Assert.Contains("communication error", app.Messages.Single());
+                Assert.Equal("OTHER", box.Lines[0]);
+                Assert.Equal(saved, File.ReadAllText(Path.Combine(app.Data, "LOGOTEXT.xml")));
             }
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,6 +21,8 @@ namespace PC_Link.Tests
             using (App app = new App())
             {
                 string folder = Path.Combine(app.Root, "other");
+                AddDepts(app, "4");
+                Directory.CreateDirectory(Path.Combine(app.Register, "COM2"));
                 app.Answer(() => app.Click("menu_Setting_Click"), f =>
                 {
                     App.Get<NumericUpDown>(f, "ComPortEdit").Value = 2;
@@ -31,6 +34,11 @@ namespace PC_Link.Tests
                 Assert.True(saved.Load());
                 Assert.Equal(2, saved.Data.ComPort);
                 Assert.Equal(folder, saved.DataFolder);
+
+                // The next send goes to the new port without a restart.
+                app.Click("DeptExportBtn_Click");
+                Assert.True(File.Exists(Path.Combine(app.Register, "COM2", "FILE1.xml")));
+                Assert.False(File.Exists(Path.Combine(app.Register, "COM1", "FILE1.xml")));
             }
         }
 
@@ -61,18 +69,22 @@ namespace PC_Link.Tests
         {
             using (App app = new App())
             {
-                AddDepts(app, "1", "2");
+                AddDepts(app, "1", "2", "5");
+                app.Get<CheckBox>("DeptSignPresetChkBox").Checked = true;
                 app.Answer(() => app.Click("menu_SelectAndSend_Click"), f =>
                 {
                     App.Get<ListView>(f, "SendItemList").Items[1].Checked = true;
+                    App.Get<ListView>(f, "SendItemList").Items[2].Checked = true;
                     App.Get<Button>(f, "SendSelectItemBtn").PerformClick();
                 });
 
                 app.Click("menu_Receive_Click");
 
                 ListView depts = app.Get<ListView>("DeptList");
-                Assert.Single(depts.Items);
-                Assert.Equal("02", depts.Items[0].Text);
+                Assert.Equal(new[] { "02", "05" }, depts.Items.Cast<ListViewItem>().Select(i => i.Text));
+                // The Minus department reaches the register as minus.
+                var minus = (EcrDataCtrl.Format.FileData.R_Depatment_2)app.Get<EcrDataCtrl.Format.FILE>("m_file_DEPT").Block[0].Record[1];
+                Assert.Equal(EcrDataCtrl.Format.FileDataEnum.Sign.MINUS, minus.preset.program_tax.sign.Value);
             }
         }
 
@@ -99,13 +111,16 @@ namespace PC_Link.Tests
             using (App app = new App())
             {
                 string text = null;
+                bool versionFits = false;
                 app.Answer(() => app.Click("menuTop_About_Click"), f =>
                 {
                     text = string.Join(" ", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<Control>(f.Controls), c => c.Text));
+                    versionFits = App.Get<Label>(f, "VersionLabel").Right <= f.ClientSize.Width;
                     f.DialogResult = DialogResult.OK;
                 });
                 Assert.Contains("PC_Link", text);
-                Assert.Contains(Application.ProductVersion, text);
+                Assert.Contains("Version 1.0.0 ", text + " ");
+                Assert.True(versionFits);
             }
         }
     }
