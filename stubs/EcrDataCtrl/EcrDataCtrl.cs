@@ -197,26 +197,7 @@ namespace EcrDataCtrl
         }
 
         public FILE ecrFileUpload(byte fileNo, byte[] formats, string tempFolder, out EcrError err)
-        {
-            string folder = beginJob(out err);
-            try
-            {
-                if (folder == null) return null;
-                string path = Path.Combine(folder, "FILE" + fileNo + ".xml");
-                if (File.Exists(path)) return XmlForm.Load<FILE>(path);
-                err = EcrError.Make(EcrError.ErrorSource.ERRSRC_REGISTER, 2, "The register holds no file " + fileNo + ".");
-                return null;
-            }
-            catch (Exception e)
-            {
-                err = EcrError.Make(EcrError.ErrorSource.EXCEPTION, 1, e.Message);
-                return null;
-            }
-            finally
-            {
-                communicationJobExecuteForPCLink = false;
-            }
-        }
+            => upload<FILE>("FILE", fileNo, out err);
 
         public void ecrTableDownload(TABLE table, string tempFolder, out EcrError err)
         {
@@ -236,14 +217,18 @@ namespace EcrDataCtrl
         }
 
         public TABLE ecrTableUpload(byte tableNo, string tempFolder, out EcrError err)
+            => upload<TABLE>("TABLE", tableNo, out err);
+
+        // Answers what the register holds as FILE<n> or TABLE<n>, or a register error when it holds none.
+        private T upload<T>(string kind, byte number, out EcrError err) where T : class
         {
             string folder = beginJob(out err);
             try
             {
                 if (folder == null) return null;
-                string path = Path.Combine(folder, "TABLE" + tableNo + ".xml");
-                if (File.Exists(path)) return XmlForm.Load<TABLE>(path);
-                err = EcrError.Make(EcrError.ErrorSource.ERRSRC_REGISTER, 2, "The register holds no table " + tableNo + ".");
+                string path = Path.Combine(folder, kind + number + ".xml");
+                if (File.Exists(path)) return XmlForm.Load<T>(path);
+                err = EcrError.Make(EcrError.ErrorSource.ERRSRC_REGISTER, 2, "The register holds no " + kind.ToLowerInvariant() + " " + number + ".");
                 return null;
             }
             catch (Exception e)
