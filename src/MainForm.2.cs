@@ -245,15 +245,15 @@ namespace PC_Link
             {
                 // 他の項目が一番下にあると、空白が表示されて見えなくなるので、一時再描画を止める(リフレッシュを表示しない)
                 // 詳しくはhttp://msdn.microsoft.com/ja-jp/library/aa302341.aspx
-                SendMessage(TaxRateGBox.Handle, WM_SETREDRAW, 0, 0);
-                SendMessage(TaxLowerLimitGBox.Handle, WM_SETREDRAW, 0, 0);
+                SendMessage(TaxRateGBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(TaxLowerLimitGBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
 
                 TaxRateGBox.Enabled = true;
-                SendMessage(TaxRateGBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(TaxRateGBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 TaxRateGBox.Refresh();// OK押されて再描画させる
 
                 TaxLowerLimitGBox.Enabled = true;
-                SendMessage(TaxLowerLimitGBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(TaxLowerLimitGBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 TaxLowerLimitGBox.Refresh();
 
                 TypeBox1.Enabled = true;
@@ -860,7 +860,7 @@ namespace PC_Link
         private void TaxRateMinusChkBox_CheckedChanged(object sender, EventArgs e)
         {
             // _nCurrentTaxListIndex is used as the list index here without a -1 check.
-            if (TaxList.Items.Count != 0 && !TaxCycleEdit.bOutOfRange)
+            if (TaxList.Items.Count != 0 && !TaxRateEdit.bOutOfRange)
             {
                 TaxList.Items[_nCurrentTaxListIndex].SubItems[1].Text = "";
                 TaxList.Items[_nCurrentTaxListIndex].SubItems[1].Text += TaxRateEdit.Text;

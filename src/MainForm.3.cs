@@ -156,7 +156,7 @@ namespace PC_Link
                             TaxGrid1.Rows[e.RowIndex - 1].Cells[0].Value = Env.UintToPrice(1);
                     }
 
-                    strBuf = TaxGrid1.Rows[e.RowIndex - 1].Cells[0].Value.ToString();
+                    strBuf = Convert.ToString(TaxGrid1.Rows[e.RowIndex - 1].Cells[0].Value);
                     if (strBuf != "")
                     {
                         decimal nmData = Env.StringToTax(strBuf);

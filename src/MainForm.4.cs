@@ -198,17 +198,17 @@ namespace PC_Link
                     // Message 11 is sent with 0 before the group boxes are enabled and with 1
                     // afterwards, and each box is then refreshed, so every box is repainted once
                     // after all its changes.
-                    SendMessage(this.PluEanTextGBox.Handle, 11, 0L, 0L);
-                    SendMessage(this.PluEanPrice1GBox.Handle, 11, 0L, 0L);
-                    SendMessage(this.PluEanProgramGBox.Handle, 11, 0L, 0L);
+                    SendMessage(this.PluEanTextGBox.Handle, 11, IntPtr.Zero, IntPtr.Zero);
+                    SendMessage(this.PluEanPrice1GBox.Handle, 11, IntPtr.Zero, IntPtr.Zero);
+                    SendMessage(this.PluEanProgramGBox.Handle, 11, IntPtr.Zero, IntPtr.Zero);
                     this.PluEanTextGBox.Enabled = true;
-                    SendMessage(this.PluEanTextGBox.Handle, 11, 1L, 0L);
+                    SendMessage(this.PluEanTextGBox.Handle, 11, (IntPtr)1, IntPtr.Zero);
                     this.PluEanTextGBox.Refresh();
                     this.PluEanPrice1GBox.Enabled = true;
-                    SendMessage(this.PluEanPrice1GBox.Handle, 11, 1L, 0L);
+                    SendMessage(this.PluEanPrice1GBox.Handle, 11, (IntPtr)1, IntPtr.Zero);
                     this.PluEanPrice1GBox.Refresh();
                     this.PluEanProgramGBox.Enabled = true;
-                    SendMessage(this.PluEanProgramGBox.Handle, 11, 1L, 0L);
+                    SendMessage(this.PluEanProgramGBox.Handle, 11, (IntPtr)1, IntPtr.Zero);
                     this.PluEanProgramGBox.Refresh();
                     this._nCurrentPluEanListIndex = itemIndex;
                     R_PluEan_2 record = (R_PluEan_2)m_file_PLUEAN.Block[0].Record[itemIndex];

@@ -357,18 +357,22 @@ namespace PC_Link
 					loadWhere = MessageBox.Show(Resources.MSG_FOLDER_DATA_LOAD, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				}
 
+                string oldFolder = this._ecrSettingData.DataFolder;
                 this._ecrSettingData.DataFolder = folderBrowserDialog1.SelectedPath;
                 if (loadWhere == DialogResult.Yes)
 				{
 					try
 					{
-						// If loading fails the method returns before Save, so the new folder is
-						// set in memory but not written to the settings file.
+						// If loading fails, the old folder and its data are put back and the
+						// method returns before Save, so nothing is saved into the new folder.
 						this.prepareAllData();
 						this.setAllTabData();
 					}
 					catch (Exception)
 					{
+						this._ecrSettingData.DataFolder = oldFolder;
+						this.prepareAllData();
+						this.setAllTabData();
 						MessageBox.Show(
 							string.Format(Resources.ERR_APPLICATION, 99),
 							Application.ProductName,
@@ -542,6 +546,17 @@ namespace PC_Link
                             this.setTaxTabData();
                         }
                     }
+                    break;
+                case 6:
+                    // Sales: the files picked in mode 3 are posted as the QuickBooks button posts
+                    // them; the export form reports its own result.
+                    ExportSalesForm expSales = new ExportSalesForm(ioForm.getQuickBooksList());
+                    expSales.AccountNameSet(this._ecrSettingData.Data.AccountName);
+                    expSales.CustomerNameSet(this._ecrSettingData.Data.CustomerName);
+                    expSales.ShowDialog();
+                    this._ecrSettingData.Data.AccountName = expSales.AccountNameGet();
+                    this._ecrSettingData.Data.CustomerName = expSales.CustomerNameGet();
+                    success = true;
                     break;
 				}
 

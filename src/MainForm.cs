@@ -66,8 +66,8 @@ namespace PC_Link
         private static extern int SendMessage(
             IntPtr hWnd,      // コントロールのウィンドウ・ハンドル
             uint Msg,         // メッセージ
-            long wParam,      // 第１メッセージ パラメータ
-            long lParam       // 第２メッセージ パラメータ
+            IntPtr wParam,    // 第１メッセージ パラメータ
+            IntPtr lParam     // 第２メッセージ パラメータ
         );
         /// <summary>
         /// Sending WM_SETREDRAW with 0 suspends painting of a control, and sending 1 resumes it.

@@ -189,26 +189,26 @@ namespace PC_Link
             {
                 // The following settings can be done even if DeptList is 0.
                 //you can do these settings even if DeptList doesn't have items.
-                SendMessage(DeptTextGBox.Handle, WM_SETREDRAW, 0, 0);
-                SendMessage(DeptPriceGBox.Handle, WM_SETREDRAW, 0, 0);
-                SendMessage(DeptTaxableGBox.Handle, WM_SETREDRAW, 0, 0);
-                SendMessage(DeptProgramGBox.Handle, WM_SETREDRAW, 0, 0);
-                SendMessage(DeptSignPresetChkBox.Handle, WM_SETREDRAW, 0, 0);
+                SendMessage(DeptTextGBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(DeptPriceGBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(DeptTaxableGBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(DeptProgramGBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(DeptSignPresetChkBox.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
 
                 DeptTextGBox.Enabled = true;
-                SendMessage(DeptTextGBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(DeptTextGBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 DeptTextGBox.Refresh();
                 DeptPriceGBox.Enabled = true;
-                SendMessage(DeptPriceGBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(DeptPriceGBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 DeptPriceGBox.Refresh();
                 DeptTaxableGBox.Enabled = true;
-                SendMessage(DeptTaxableGBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(DeptTaxableGBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 DeptTaxableGBox.Refresh();
                 DeptProgramGBox.Enabled = true;
-                SendMessage(DeptProgramGBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(DeptProgramGBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 DeptProgramGBox.Refresh();
                 DeptSignPresetChkBox.Enabled = true;
-                SendMessage(DeptSignPresetChkBox.Handle, WM_SETREDRAW, 1, 0);
+                SendMessage(DeptSignPresetChkBox.Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
                 DeptSignPresetChkBox.Refresh();
 
                 // Update global variable.
@@ -263,12 +263,17 @@ namespace PC_Link
                         ? false : true;
                     if (data.preset.program.item_type.Value == FileDataEnum.ItemType.NORMAL)
                     {
-                        // Any item type other than NORMAL checks the SICS button.
                         DeptSalesTypeNormalBtn.Checked = true;
+                    }
+                    else if (data.preset.program.item_type.Value == FileDataEnum.ItemType.SICS)
+                    {
+                        DeptSalesTypeSicsBtn.Checked = true;
                     }
                     else
                     {
-                        DeptSalesTypeSicsBtn.Checked = true;
+                        // SVS has no button: neither is checked, which the write-back stores as SVS.
+                        DeptSalesTypeNormalBtn.Checked = false;
+                        DeptSalesTypeSicsBtn.Checked = false;
                     }
                     DeptSignPresetChkBox.Checked
                         = ((data.preset.program_tax.sign.Value & (FileDataEnum.Sign.MINUS)) == 0)

@@ -24,14 +24,14 @@ namespace PC_Link
 			{
 				// Redraw is suspended on both group boxes while they are enabled, then each is
 				// repainted once.
-				SendMessage( ClerkTextGBox.Handle , WM_SETREDRAW , 0 , 0 );
-				SendMessage( ClerkProgramGBox.Handle , WM_SETREDRAW , 0 , 0 );
+				SendMessage( ClerkTextGBox.Handle , WM_SETREDRAW , IntPtr.Zero , IntPtr.Zero );
+				SendMessage( ClerkProgramGBox.Handle , WM_SETREDRAW , IntPtr.Zero , IntPtr.Zero );
 				ClerkTextGBox.Enabled = true;
-				SendMessage( ClerkTextGBox.Handle , WM_SETREDRAW , 1 , 0 );
+				SendMessage( ClerkTextGBox.Handle , WM_SETREDRAW , (IntPtr)1 , IntPtr.Zero );
 				ClerkTextGBox.Refresh();
 
 				ClerkProgramGBox.Enabled = true;
-				SendMessage( ClerkProgramGBox.Handle , WM_SETREDRAW , 1 , 0 );
+				SendMessage( ClerkProgramGBox.Handle , WM_SETREDRAW , (IntPtr)1 , IntPtr.Zero );
 				ClerkProgramGBox.Refresh();
 
 				_nCurrentClerkListIndex = nIndex;

@@ -144,12 +144,17 @@ namespace PC_Link.Tests
                 FILE held = EcrDataCtrl.EcrDataCtrl.loadXmlFile2(1, RegisterPath(app), out err);
                 Assert.Equal(new[] { "BREAD", "D7" }, held.Block[0].Record.Select(r => ((R_Depatment_2)r).text.name.Value));
 
-                EcrDataCtrl.EcrDataCtrl.saveXmlFile2(MakeFile(9), RegisterPath(app));
+                FILE svs = MakeFile(9, 10);
+                ((R_Depatment_2)svs.Block[0].Record[0]).preset.program.item_type.Value = ItemType.SVS;
+                EcrDataCtrl.EcrDataCtrl.saveXmlFile2(svs, RegisterPath(app));
                 app.Click("DeptImprotBtn_Click");
-                Assert.Equal(new[] { "09 D9 0.00" }, Rows(app));
+                Assert.Equal(new[] { "09 D9 0.00", "10 D10 0.00" }, Rows(app));
                 Assert.Equal("09", app.Get<Button>("DeptCodeSetBtn").Text);
                 FILE saved = EcrDataCtrl.EcrDataCtrl.loadXmlFile2(1, Path.Combine(app.Data, "DEPT.xml"), out err);
-                Assert.Equal(9, ((R_Depatment_2)saved.Block[0].Record.Single()).dept_code.Value);
+                Assert.Equal(9, ((R_Depatment_2)saved.Block[0].Record[0]).dept_code.Value);
+                // An SVS department, which has no button, stays SVS when the user moves on.
+                app.Click("DeptCodeNextBtn_Click");
+                Assert.Equal(ItemType.SVS, ((R_Depatment_2)app.Get<FILE>("m_file_DEPT").Block[0].Record[0]).preset.program.item_type.Value);
             }
         }
 

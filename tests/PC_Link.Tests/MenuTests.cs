@@ -61,6 +61,26 @@ namespace PC_Link.Tests
                 }, App.Press(DialogResult.Yes));
 
                 Assert.Equal("04", app.Get<ListView>("DeptList").Items[0].Text);
+
+                // A folder whose files fail to load leaves the open folder and its data in place,
+                // and the exit saves nothing into the failed folder.
+                string bad = Path.Combine(app.Root, "bad");
+                Directory.CreateDirectory(bad);
+                File.Copy(Path.Combine(folder, "DEPT.xml"), Path.Combine(bad, "DEPT.xml"));
+                EcrDataCtrl.EcrError err;
+                EcrDataCtrl.Format.FILE text = EcrDataCtrl.EcrDataCtrl.loadXmlFile(Path.Combine(folder, "LOGOTEXT.xml"), out err);
+                ((EcrDataCtrl.Format.FileData.R_LogoText)text.Block[0].Record[0]).text.text.Value = null;
+                EcrDataCtrl.EcrDataCtrl.saveXmlFile(text, Path.Combine(bad, "LOGOTEXT.xml"));
+                string badText = File.ReadAllText(Path.Combine(bad, "LOGOTEXT.xml"));
+                app.Answer(() => app.Click("menu_Open_Click"), f =>
+                {
+                    app.Get<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = bad;
+                    f.DialogResult = DialogResult.OK;
+                }, App.Press(DialogResult.Yes), App.Press(DialogResult.OK));
+                Assert.Equal(new[] { "04" }, app.Get<ListView>("DeptList").Items.Cast<ListViewItem>().Select(i => i.Text));
+                app.Click("menu_Exit_Click");
+                Assert.Equal(badText, File.ReadAllText(Path.Combine(bad, "LOGOTEXT.xml")));
+                Assert.False(File.Exists(Path.Combine(bad, "TAX.xml")));
             }
         }
 

@@ -47,9 +47,9 @@ namespace PC_Link.Tests
             };
         }
 
-        private static void PostSales(App app, Action<Form> post, string message)
+        private static void PostSales(App app, Action<Form> post, string message, string handler = "QuickBooksBtn_Click")
         {
-            app.Answer(() => app.Click("QuickBooksBtn_Click"), SdCardTests.Pick("SALES", "OkBtn"),
+            app.Answer(() => app.Click(handler), SdCardTests.Pick("SALES", "OkBtn"),
                 App.Press(DialogResult.Yes), post, App.Press(DialogResult.OK));
             Assert.True(app.Messages.Last().Contains(message), app.Messages.Last());
         }
@@ -70,6 +70,12 @@ namespace PC_Link.Tests
                 Assert.Equal(new[] { "BREAD 2 3.00", "CAKE 1 4.25" },
                     receipt.Elements("Line").Select(l => l.Attribute("Item").Value + " " + l.Attribute("Quantity").Value + " " + l.Attribute("Amount").Value));
                 Assert.StartsWith("end", File.ReadAllText(Path.Combine(d2, "DEPTX1_TRANSX1.CSV")));
+
+                // Get from SD on the Sales tab posts the new folder in the same way.
+                Sales(app, "D3", "1,MILK,1,1.50\n");
+                app.Get<TabControl>("OperationSelectTabCtrl").SelectedIndex = 6;
+                PostSales(app, Post(), "Complete", "Import_Btn_Click");
+                Assert.Equal(new[] { "2", "3" }, XDocument.Load(app.Company).Root.Elements("SalesReceipt").Select(r => (string)r.Attribute("RefNumber")));
             }
         }
 
