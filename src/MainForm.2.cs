@@ -821,6 +821,7 @@ namespace PC_Link
             if (TaxRateEdit.bOutOfRange)
             {
                 ((Control)sender).Focus();
+                e.Cancel = true;
 
                 MessageBox.Show(TaxRateEdit.errorMessage, TaxRateEdit.errorTitle);
             }
@@ -847,6 +848,7 @@ namespace PC_Link
             if (TaxCycleEdit.bOutOfRange)
             {
                 ((Control)sender).Focus();
+                e.Cancel = true;
 
                 MessageBox.Show(TaxCycleEdit.errorMessage, TaxCycleEdit.errorTitle);
             }

@@ -387,6 +387,7 @@ namespace PC_Link
                 if (this.PluEanPrice1Edit.bOutOfRange)
                 {
                     ((Control)sender).Focus();
+                    e.Cancel = true;
                     System.Windows.Forms.MessageBox.Show(this.PluEanPrice1Edit.errorMessage, this.PluEanPrice1Edit.errorTitle);
                 }
                 else
@@ -403,6 +404,7 @@ namespace PC_Link
             if (this.PluEanDeptNoEdit.bOutOfRange)
             {
                 ((Control)sender).Focus();
+                e.Cancel = true;
                 System.Windows.Forms.MessageBox.Show(this.PluEanDeptNoEdit.errorMessage, this.PluEanDeptNoEdit.errorTitle);
             }
         }
@@ -413,6 +415,7 @@ namespace PC_Link
             if (this.PluEanCommissionNoEdit.bOutOfRange)
             {
                 ((Control)sender).Focus();
+                e.Cancel = true;
                 System.Windows.Forms.MessageBox.Show(this.PluEanCommissionNoEdit.errorMessage, this.PluEanCommissionNoEdit.errorTitle);
             }
         }

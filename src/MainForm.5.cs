@@ -556,6 +556,7 @@ namespace PC_Link
                     expSales.ShowDialog();
                     this._ecrSettingData.Data.AccountName = expSales.AccountNameGet();
                     this._ecrSettingData.Data.CustomerName = expSales.CustomerNameGet();
+                    expSales.Dispose();
                     success = true;
                     break;
 				}
@@ -565,11 +566,13 @@ namespace PC_Link
 					MessageBox.Show(Resources.ERR_SD_IMPORT, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					this.Enabled = true;
 					Cursor.Current = Cursors.Default;
+					ioForm.Dispose();
 					return;
 				}
 				this.Enabled = true;
 				Cursor.Current = Cursors.Default;
 			}
+			ioForm.Dispose();
 		}
 
 		/// <summary>
@@ -667,6 +670,7 @@ namespace PC_Link
 				this.Enabled = true;
 				Cursor.Current = Cursors.Default;
 			}
+			ioForm.Dispose();
 		}
 
         /// <summary>
@@ -738,6 +742,7 @@ namespace PC_Link
                         MessageBox.Show(Resources.ERR_SD_IMPORT, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.Enabled = true;
                         Cursor.Current = Cursors.Default;
+                        ioForm.Dispose();
                         return;
                     }
 
@@ -866,6 +871,7 @@ namespace PC_Link
             {
                 this._ecrSettingData.Data.SdDrive = ioForm.getSelectDrive();
             }
+            ioForm.Dispose();
         }
 		/// <summary>
 		/// Eventhandler of "Setting" menu clicked
@@ -918,6 +924,7 @@ namespace PC_Link
 								string.Format(Resources.ERR_APPLICATION, 99),
 								Application.ProductName,
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
+							settingForm.Dispose();
 							return;
 						}
 					}
@@ -933,6 +940,7 @@ namespace PC_Link
                 this._ecrSettingData.Save();
                 this.initCommunication();
 			}
+			settingForm.Dispose();
 		}
 
 		/// <summary>
@@ -1125,6 +1133,7 @@ namespace PC_Link
         {
             AboutForm aboutForm = new AboutForm();
             aboutForm.ShowDialog();
+            aboutForm.Dispose();
         }
 
 

@@ -533,6 +533,7 @@ namespace PC_Link
             {
                 // No contents are changed if there is an input error.
                 ((Control)sender).Focus();
+                e.Cancel = true;
                 MessageBox.Show(DeptPriceEdit.errorMessage, DeptPriceEdit.errorTitle);
             }
             else
@@ -583,6 +584,7 @@ namespace PC_Link
             {
                 // Does not close because of the input error.
                 ((Control)sender).Focus();
+                e.Cancel = true;
                 MessageBox.Show(DeptGroupNoEdit.errorMessage, DeptGroupNoEdit.errorTitle);
             }
         }
@@ -596,6 +598,7 @@ namespace PC_Link
             {
                 // Does not close because of the input error.
                 ((Control)sender).Focus();
+                e.Cancel = true;
                 MessageBox.Show(DeptHaloColumnEdit.errorMessage, DeptHaloColumnEdit.errorTitle);
             }
         }
@@ -609,6 +612,7 @@ namespace PC_Link
             {
                 // Does not close because of the input error.
                 ((Control)sender).Focus();
+                e.Cancel = true;
                 MessageBox.Show(DeptCommissionNoEdit.errorMessage, DeptCommissionNoEdit.errorTitle);
             }
         }

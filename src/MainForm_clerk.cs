@@ -225,6 +225,7 @@ namespace PC_Link
 			if ( ClerkPassCodeEdit.bOutOfRange )
 			{
 				((Control)sender).Focus();
+				e.Cancel = true;
 				System.Windows.Forms.MessageBox.Show( ClerkPassCodeEdit.errorMessage , ClerkPassCodeEdit.errorTitle );
 			}
 		}
