@@ -15,10 +15,7 @@ namespace PC_Link.Tests
         // Starts the program with clerks of the given codes in the data folder, on the clerk tab.
         private static App Start(params byte[] codes)
         {
-            App app = new App(false);
-            Directory.CreateDirectory(app.Data);
-            EcrDataCtrl.EcrDataCtrl.saveXmlFile2(MakeFile(codes), Path.Combine(app.Data, "CLERK.xml"));
-            app.Start();
+            App app = App.StartWith(MakeFile(codes), "CLERK.xml");
             app.Get<TabControl>("OperationSelectTabCtrl").SelectedIndex = 2;
             return app;
         }

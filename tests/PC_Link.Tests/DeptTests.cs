@@ -16,11 +16,7 @@ namespace PC_Link.Tests
         // Starts the program with departments of the given codes in the data folder.
         private static App Start(params byte[] codes)
         {
-            App app = new App(false);
-            Directory.CreateDirectory(app.Data);
-            EcrDataCtrl.EcrDataCtrl.saveXmlFile2(MakeFile(codes), Path.Combine(app.Data, "DEPT.xml"));
-            app.Start();
-            return app;
+            return App.StartWith(MakeFile(codes), "DEPT.xml");
         }
 
         private static FILE MakeFile(params byte[] codes)

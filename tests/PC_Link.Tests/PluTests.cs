@@ -14,10 +14,7 @@ namespace PC_Link.Tests
         // Starts the program with PLUs of the given codes in the data folder, on the PLU tab.
         private static App Start(params ulong[] codes)
         {
-            App app = new App(false);
-            Directory.CreateDirectory(app.Data);
-            EcrDataCtrl.EcrDataCtrl.saveXmlFile2(MakeFile(codes), Path.Combine(app.Data, "PLU.xml"));
-            app.Start();
+            App app = App.StartWith(MakeFile(codes), "PLU.xml");
             app.Get<TabControl>("OperationSelectTabCtrl").SelectedIndex = 1;
             return app;
         }
