@@ -189,6 +189,10 @@ namespace PC_Link
         {
             int index = e.ItemIndex;
 
+            // With no tax table there is no entry to show, save or step through.
+            if (m_table_TAX == null)
+                return;
+
             // Keeps the focused item in step with the item whose selection changed, so FocusedItem
             // can be compared with _nCurrentTaxListIndex below.
             if ((TaxList.FocusedItem != null) && (index != TaxList.FocusedItem.Index))
